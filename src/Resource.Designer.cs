@@ -118,6 +118,9 @@ namespace PrisaRel {
 			// aapt resource value: 0x7f050006
 			public const int padding_top = 2131034118;
 			
+			// aapt resource value: 0x7f05000d
+			public const int tab_width = 2131034125;
+			
 			static Dimension() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -181,6 +184,21 @@ namespace PrisaRel {
 			
 			// aapt resource value: 0x7f020011
 			public const int Icon = 2130837521;
+			
+			// aapt resource value: 0x7f020039
+			public const int icon_arrow_cashcode = 2130837561;
+			
+			// aapt resource value: 0x7f02003a
+			public const int icon_arrow_code = 2130837562;
+			
+			// aapt resource value: 0x7f02003b
+			public const int icon_arrow_home = 2130837563;
+			
+			// aapt resource value: 0x7f02003c
+			public const int icon_arrow_info = 2130837564;
+			
+			// aapt resource value: 0x7f02003d
+			public const int icon_arrow_settings = 2130837565;
 			
 			// aapt resource value: 0x7f020012
 			public const int icon_blank = 2130837522;
@@ -281,17 +299,53 @@ namespace PrisaRel {
 			// aapt resource value: 0x7f020032
 			public const int progressbarline = 2130837554;
 			
+			// aapt resource value: 0x7f02003e
+			public const int refresh72 = 2130837566;
+			
 			// aapt resource value: 0x7f020033
 			public const int reload = 2130837555;
 			
 			// aapt resource value: 0x7f020034
 			public const int scanoverlay = 2130837556;
 			
+			// aapt resource value: 0x7f02003f
+			public const int settings72 = 2130837567;
+			
+			// aapt resource value: 0x7f020040
+			public const int small_iconcashcode = 2130837568;
+			
+			// aapt resource value: 0x7f020041
+			public const int small_iconhome = 2130837569;
+			
+			// aapt resource value: 0x7f020042
+			public const int small_iconinfo = 2130837570;
+			
+			// aapt resource value: 0x7f020043
+			public const int small_iconoverview = 2130837571;
+			
+			// aapt resource value: 0x7f020044
+			public const int small_iconsettings = 2130837572;
+			
 			// aapt resource value: 0x7f020035
 			public const int spinner_hell = 2130837557;
 			
 			// aapt resource value: 0x7f020036
 			public const int splash = 2130837558;
+			
+			// aapt resource value: 0x7f020045
+			public const int status_award = 2130837573;
+			
+			// aapt resource value: 0x7f020046
+			public const int status_done = 2130837574;
+			
+			// aapt resource value: 0x7f020047
+			public const int status_expired = 2130837575;
+			
+			// aapt resource value: 0x7f020048
+			public const int status_removed = 2130837576;
+			
+			// aapt resource value: 0x7f020049
+			public const int status_undone = 2130837577;
 			
 			// aapt resource value: 0x7f020037
 			public const int trennstrich = 2130837559;
@@ -308,6 +362,114 @@ namespace PrisaRel {
 		}
 		
 		public partial class Id {
+			
+			// aapt resource value: 0x7f08006a
+			public const int FurtherInformations_Version = 2131230826;
+			
+			// aapt resource value: 0x7f08006b
+			public const int GenTermsText1 = 2131230827;
+			
+			// aapt resource value: 0x7f08006c
+			public const int GenTermsText10 = 2131230828;
+			
+			// aapt resource value: 0x7f08006d
+			public const int GenTermsText11 = 2131230829;
+			
+			// aapt resource value: 0x7f08006e
+			public const int GenTermsText12 = 2131230830;
+			
+			// aapt resource value: 0x7f08006f
+			public const int GenTermsText13 = 2131230831;
+			
+			// aapt resource value: 0x7f080070
+			public const int GenTermsText2 = 2131230832;
+			
+			// aapt resource value: 0x7f080071
+			public const int GenTermsText4 = 2131230833;
+			
+			// aapt resource value: 0x7f080072
+			public const int GenTermsText5 = 2131230834;
+			
+			// aapt resource value: 0x7f080073
+			public const int GenTermsText7 = 2131230835;
+			
+			// aapt resource value: 0x7f080074
+			public const int GenTermsText8 = 2131230836;
+			
+			// aapt resource value: 0x7f080075
+			public const int GenTermsText9 = 2131230837;
+			
+			// aapt resource value: 0x7f080076
+			public const int Imprint_Address_Data = 2131230838;
+			
+			// aapt resource value: 0x7f080077
+			public const int Imprint_Address_Name = 2131230839;
+			
+			// aapt resource value: 0x7f080078
+			public const int Imprint_Copyright_Data = 2131230840;
+			
+			// aapt resource value: 0x7f080079
+			public const int Imprint_Copyright_Name = 2131230841;
+			
+			// aapt resource value: 0x7f08007a
+			public const int Imprint_Directors_Data = 2131230842;
+			
+			// aapt resource value: 0x7f08007b
+			public const int Imprint_Directors_Name = 2131230843;
+			
+			// aapt resource value: 0x7f08007c
+			public const int Imprint_Guarantee_Data = 2131230844;
+			
+			// aapt resource value: 0x7f08007d
+			public const int Imprint_Guarantee_Name = 2131230845;
+			
+			// aapt resource value: 0x7f08007e
+			public const int Imprint_Partners_Data = 2131230846;
+			
+			// aapt resource value: 0x7f08007f
+			public const int Imprint_Partners_Name = 2131230847;
+			
+			// aapt resource value: 0x7f080080
+			public const int Imprint_SalesTaxIdentificationNumber_Data = 2131230848;
+			
+			// aapt resource value: 0x7f080081
+			public const int Imprint_SalesTaxIdentificationNumber_Name = 2131230849;
+			
+			// aapt resource value: 0x7f080082
+			public const int Imprint_TradeRegister_Data = 2131230850;
+			
+			// aapt resource value: 0x7f080083
+			public const int Imprint_TradeRegister_Name = 2131230851;
+			
+			// aapt resource value: 0x7f080084
+			public const int Liability_DataSecurity_Name = 2131230852;
+			
+			// aapt resource value: 0x7f080085
+			public const int Liability_DataSecurity_Text = 2131230853;
+			
+			// aapt resource value: 0x7f080086
+			public const int Liability_Terms_Name = 2131230854;
+			
+			// aapt resource value: 0x7f080087
+			public const int Liability_Terms_Text = 2131230855;
+			
+			// aapt resource value: 0x7f080088
+			public const int List_ListView = 2131230856;
+			
+			// aapt resource value: 0x7f080089
+			public const int Login_EnterLoginButton = 2131230857;
+			
+			// aapt resource value: 0x7f08008a
+			public const int Login_EnterLoginMain = 2131230858;
+			
+			// aapt resource value: 0x7f08008b
+			public const int Login_EnterLoginPassword = 2131230859;
+			
+			// aapt resource value: 0x7f08008c
+			public const int Login_ForgetLogin = 2131230860;
+			
+			// aapt resource value: 0x7f08008d
+			public const int Settings_Logout = 2131230861;
 			
 			// aapt resource value: 0x7f08005a
 			public const int TransactionsInfoList = 2131230810;
@@ -372,6 +534,87 @@ namespace PrisaRel {
 			// aapt resource value: 0x7f080053
 			public const int code = 2131230803;
 			
+			// aapt resource value: 0x7f08008e
+			public const int contentID1 = 2131230862;
+			
+			// aapt resource value: 0x7f08008f
+			public const int contentID10 = 2131230863;
+			
+			// aapt resource value: 0x7f080090
+			public const int contentID11 = 2131230864;
+			
+			// aapt resource value: 0x7f080091
+			public const int contentID12 = 2131230865;
+			
+			// aapt resource value: 0x7f080092
+			public const int contentID13 = 2131230866;
+			
+			// aapt resource value: 0x7f080093
+			public const int contentID14 = 2131230867;
+			
+			// aapt resource value: 0x7f080094
+			public const int contentID15 = 2131230868;
+			
+			// aapt resource value: 0x7f080095
+			public const int contentID16 = 2131230869;
+			
+			// aapt resource value: 0x7f080096
+			public const int contentID17 = 2131230870;
+			
+			// aapt resource value: 0x7f080097
+			public const int contentID18 = 2131230871;
+			
+			// aapt resource value: 0x7f080098
+			public const int contentID19 = 2131230872;
+			
+			// aapt resource value: 0x7f080099
+			public const int contentID2 = 2131230873;
+			
+			// aapt resource value: 0x7f08009a
+			public const int contentID20 = 2131230874;
+			
+			// aapt resource value: 0x7f08009b
+			public const int contentID21 = 2131230875;
+			
+			// aapt resource value: 0x7f08009c
+			public const int contentID22 = 2131230876;
+			
+			// aapt resource value: 0x7f08009d
+			public const int contentID23 = 2131230877;
+			
+			// aapt resource value: 0x7f08009e
+			public const int contentID24 = 2131230878;
+			
+			// aapt resource value: 0x7f08009f
+			public const int contentID25 = 2131230879;
+			
+			// aapt resource value: 0x7f0800a0
+			public const int contentID26 = 2131230880;
+			
+			// aapt resource value: 0x7f0800a1
+			public const int contentID27 = 2131230881;
+			
+			// aapt resource value: 0x7f0800a2
+			public const int contentID3 = 2131230882;
+			
+			// aapt resource value: 0x7f0800a3
+			public const int contentID4 = 2131230883;
+			
+			// aapt resource value: 0x7f0800a4
+			public const int contentID5 = 2131230884;
+			
+			// aapt resource value: 0x7f0800a5
+			public const int contentID6 = 2131230885;
+			
+			// aapt resource value: 0x7f0800a6
+			public const int contentID7 = 2131230886;
+			
+			// aapt resource value: 0x7f0800a7
+			public const int contentID8 = 2131230887;
+			
+			// aapt resource value: 0x7f0800a8
+			public const int contentID9 = 2131230888;
+			
 			// aapt resource value: 0x7f080064
 			public const int count = 2131230820;
 			
@@ -435,8 +678,32 @@ namespace PrisaRel {
 			// aapt resource value: 0x7f080052
 			public const int icon = 2131230802;
 			
+			// aapt resource value: 0x7f0800a9
+			public const int info_listitem_text = 2131230889;
+			
 			// aapt resource value: 0x7f080044
 			public const int konto = 2131230788;
+			
+			// aapt resource value: 0x7f0800aa
+			public const int label_paragraph_3_1 = 2131230890;
+			
+			// aapt resource value: 0x7f0800ab
+			public const int label_paragraph_3_2 = 2131230891;
+			
+			// aapt resource value: 0x7f0800ac
+			public const int label_paragraph_3_3 = 2131230892;
+			
+			// aapt resource value: 0x7f0800ad
+			public const int label_paragraph_3_4 = 2131230893;
+			
+			// aapt resource value: 0x7f0800ae
+			public const int label_paragraph_3_5 = 2131230894;
+			
+			// aapt resource value: 0x7f0800af
+			public const int label_paragraph_3_6 = 2131230895;
+			
+			// aapt resource value: 0x7f0800b0
+			public const int label_paragraph_3_7 = 2131230896;
 			
 			// aapt resource value: 0x7f080046
 			public const int lastUpdateLabel = 2131230790;
@@ -471,8 +738,47 @@ namespace PrisaRel {
 			// aapt resource value: 0x7f080057
 			public const int noTransactions = 2131230807;
 			
+			// aapt resource value: 0x7f0800b1
+			public const int paragraph_label_1 = 2131230897;
+			
+			// aapt resource value: 0x7f0800b2
+			public const int paragraph_label_10 = 2131230898;
+			
+			// aapt resource value: 0x7f0800b3
+			public const int paragraph_label_11 = 2131230899;
+			
+			// aapt resource value: 0x7f0800b4
+			public const int paragraph_label_12 = 2131230900;
+			
+			// aapt resource value: 0x7f0800b5
+			public const int paragraph_label_2 = 2131230901;
+			
+			// aapt resource value: 0x7f0800b6
+			public const int paragraph_label_3 = 2131230902;
+			
+			// aapt resource value: 0x7f0800b7
+			public const int paragraph_label_4 = 2131230903;
+			
+			// aapt resource value: 0x7f0800b8
+			public const int paragraph_label_5 = 2131230904;
+			
+			// aapt resource value: 0x7f0800b9
+			public const int paragraph_label_6 = 2131230905;
+			
+			// aapt resource value: 0x7f0800ba
+			public const int paragraph_label_7 = 2131230906;
+			
+			// aapt resource value: 0x7f0800bb
+			public const int paragraph_label_8 = 2131230907;
+			
+			// aapt resource value: 0x7f0800bc
+			public const int paragraph_label_9 = 2131230908;
+			
 			// aapt resource value: 0x7f080060
 			public const int partner = 2131230816;
+			
+			// aapt resource value: 0x7f0800bd
+			public const int partner_webview = 2131230909;
 			
 			// aapt resource value: 0x7f080048
 			public const int passwordEditText = 2131230792;
@@ -618,8 +924,38 @@ namespace PrisaRel {
 			// aapt resource value: 0x7f080027
 			public const int text9 = 2131230759;
 			
+			// aapt resource value: 0x7f0800be
+			public const int text_paragraph_3_2 = 2131230910;
+			
+			// aapt resource value: 0x7f0800bf
+			public const int text_paragraph_3_3 = 2131230911;
+			
+			// aapt resource value: 0x7f0800c0
+			public const int text_paragraph_3_4 = 2131230912;
+			
+			// aapt resource value: 0x7f0800c1
+			public const int text_paragraph_3_5 = 2131230913;
+			
+			// aapt resource value: 0x7f0800c2
+			public const int text_paragraph_3_6 = 2131230914;
+			
+			// aapt resource value: 0x7f0800c3
+			public const int text_paragraph_3_7 = 2131230915;
+			
 			// aapt resource value: 0x7f080050
 			public const int top = 2131230800;
+			
+			// aapt resource value: 0x7f0800c4
+			public const int transactions_hint_textView = 2131230916;
+			
+			// aapt resource value: 0x7f0800c5
+			public const int transactions_info_list = 2131230917;
+			
+			// aapt resource value: 0x7f0800c6
+			public const int transactions_list = 2131230918;
+			
+			// aapt resource value: 0x7f0800c7
+			public const int transactions_no_connection_textView = 2131230919;
 			
 			// aapt resource value: 0x7f080047
 			public const int usernameEditText = 2131230791;
@@ -718,6 +1054,27 @@ namespace PrisaRel {
 			// aapt resource value: 0x7f03001a
 			public const int ActivityYellowTransactionsListItem = 2130903066;
 			
+			// aapt resource value: 0x7f030024
+			public const int DataPrivacy = 2130903076;
+			
+			// aapt resource value: 0x7f030025
+			public const int FurtherInformations = 2130903077;
+			
+			// aapt resource value: 0x7f030026
+			public const int GeneralTerms = 2130903078;
+			
+			// aapt resource value: 0x7f030027
+			public const int Imprint = 2130903079;
+			
+			// aapt resource value: 0x7f030028
+			public const int Info = 2130903080;
+			
+			// aapt resource value: 0x7f030029
+			public const int Liability = 2130903081;
+			
+			// aapt resource value: 0x7f03002a
+			public const int List = 2130903082;
+			
 			// aapt resource value: 0x7f03001b
 			public const int ListItemErrorTan = 2130903067;
 			
@@ -736,14 +1093,35 @@ namespace PrisaRel {
 			// aapt resource value: 0x7f030020
 			public const int ListItemTanOverview = 2130903072;
 			
+			// aapt resource value: 0x7f03002b
+			public const int Login = 2130903083;
+			
+			// aapt resource value: 0x7f03002c
+			public const int Main = 2130903084;
+			
 			// aapt resource value: 0x7f030021
 			public const int ProgressDialog = 2130903073;
+			
+			// aapt resource value: 0x7f03002d
+			public const int Settings = 2130903085;
 			
 			// aapt resource value: 0x7f030022
 			public const int Splash = 2130903074;
 			
 			// aapt resource value: 0x7f030023
 			public const int TabButton = 2130903075;
+			
+			// aapt resource value: 0x7f03002e
+			public const int info_listitem = 2130903086;
+			
+			// aapt resource value: 0x7f03002f
+			public const int transactions = 2130903087;
+			
+			// aapt resource value: 0x7f030030
+			public const int transactionsInfo = 2130903088;
+			
+			// aapt resource value: 0x7f030031
+			public const int webview = 2130903089;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -833,6 +1211,15 @@ namespace PrisaRel {
 			// aapt resource value: 0x7f060019
 			public const int Ihre_erfassten_Codes_werden_an_zenratia_uebermittelt = 2131099673;
 			
+			// aapt resource value: 0x7f06003c
+			public const int Info_EmailNotPossible_Message = 2131099708;
+			
+			// aapt resource value: 0x7f06003d
+			public const int Info_EmailNotPossible_Title = 2131099709;
+			
+			// aapt resource value: 0x7f06003e
+			public const int Info_Title = 2131099710;
+			
 			// aapt resource value: 0x7f060036
 			public const int Informationen = 2131099702;
 			
@@ -853,6 +1240,21 @@ namespace PrisaRel {
 			
 			// aapt resource value: 0x7f060004
 			public const int Login = 2131099652;
+			
+			// aapt resource value: 0x7f06003f
+			public const int Login_EnterFirst = 2131099711;
+			
+			// aapt resource value: 0x7f060040
+			public const int Login_Error_Title = 2131099712;
+			
+			// aapt resource value: 0x7f060041
+			public const int Login_Invalid_Message = 2131099713;
+			
+			// aapt resource value: 0x7f060042
+			public const int Login_PleaseWait = 2131099714;
+			
+			// aapt resource value: 0x7f060043
+			public const int Login_ZenratiaLogin = 2131099715;
 			
 			// aapt resource value: 0x7f060006
 			public const int Login_kann_nicht_durchgefuehrt_werdennBitte_pruefen_Sie_Ihre_Internetverbindung = 2131099654;
@@ -875,6 +1277,18 @@ namespace PrisaRel {
 			// aapt resource value: 0x7f060018
 			public const int Nein = 2131099672;
 			
+			// aapt resource value: 0x7f060044
+			public const int Offline_Confirm = 2131099716;
+			
+			// aapt resource value: 0x7f060045
+			public const int Offline_Message = 2131099717;
+			
+			// aapt resource value: 0x7f060046
+			public const int Offline_Title = 2131099718;
+			
+			// aapt resource value: 0x7f060047
+			public const int Partner = 2131099719;
+			
 			// aapt resource value: 0x7f060003
 			public const int Passwort = 2131099651;
 			
@@ -889,6 +1303,24 @@ namespace PrisaRel {
 			
 			// aapt resource value: 0x7f060026
 			public const int Senden = 2131099686;
+			
+			// aapt resource value: 0x7f060048
+			public const int Settings_Exit_Message = 2131099720;
+			
+			// aapt resource value: 0x7f060049
+			public const int Settings_Exit_Title = 2131099721;
+			
+			// aapt resource value: 0x7f06004a
+			public const int Settings_Logout_Cancel = 2131099722;
+			
+			// aapt resource value: 0x7f06004b
+			public const int Settings_Logout_Message = 2131099723;
+			
+			// aapt resource value: 0x7f06004c
+			public const int Settings_Logout_Ok = 2131099724;
+			
+			// aapt resource value: 0x7f06004d
+			public const int Settings_Logout_Title = 2131099725;
 			
 			// aapt resource value: 0x7f060013
 			public const int Stand_vom = 2131099667;
@@ -932,8 +1364,29 @@ namespace PrisaRel {
 			// aapt resource value: 0x7f060035
 			public const int Wollen_Sie_sich_wirklich_abmeldennAlle_Daten_werden_geloescht = 2131099701;
 			
+			// aapt resource value: 0x7f06004e
+			public const int alertDialogCancel = 2131099726;
+			
+			// aapt resource value: 0x7f06004f
+			public const int alertDialogOk = 2131099727;
+			
+			// aapt resource value: 0x7f060050
+			public const int app_title = 2131099728;
+			
+			// aapt resource value: 0x7f060051
+			public const int applicationCancel = 2131099729;
+			
+			// aapt resource value: 0x7f060052
+			public const int applicationCancelText = 2131099730;
+			
 			// aapt resource value: 0x7f060008
 			public const int schliessen = 2131099656;
+			
+			// aapt resource value: 0x7f060053
+			public const int text_error = 2131099731;
+			
+			// aapt resource value: 0x7f060054
+			public const int text_ok = 2131099732;
 			
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

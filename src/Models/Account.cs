@@ -9,6 +9,8 @@ namespace PrisaRel.Models
     /// <summary>
     /// The running authorised account, stored in the storage
     /// </summary>
+    // The service model of the same name is its base; XmlSerializer needs the two told apart.
+    [System.Xml.Serialization.XmlType("StoredAccount")]
     public class Account : ZenratiaService.Models.Account
     {
         // the account storage

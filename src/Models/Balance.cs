@@ -8,6 +8,8 @@ namespace PrisaRel.Models
     /// <summary>
     /// The running account balance, stored in the storage
     /// </summary>
+    // The service model of the same name is its base; XmlSerializer needs the two told apart.
+    [System.Xml.Serialization.XmlType("StoredBalance")]
     public class Balance : ZenratiaService.Models.Balance
     {
         // the account storage

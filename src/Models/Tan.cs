@@ -3,6 +3,8 @@ using System.Text.RegularExpressions;
 
 namespace PrisaRel.Models
 {
+    // The service model of the same name is its base; XmlSerializer needs the two told apart.
+    [System.Xml.Serialization.XmlType("StoredTan")]
     public class Tan : ZenratiaService.Models.Tan
     {
         /// <summary>

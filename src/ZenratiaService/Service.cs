@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Android.OS;
 using RestSharp;
+using RestSharp.Authenticators;
 using PrisaRel.ZenratiaService.Models;
 using System.Net;
 using System.Net.Security;
@@ -19,7 +20,7 @@ namespace PrisaRel.ZenratiaService
         /// <summary>
         /// Endpoint paths below are appended to this base by plain string formatting.
         /// </summary>
-        private const string ServiceBaseUrl = "https://service.example/backend/api/member/v1/MEMBER/";
+        private static readonly string ServiceBaseUrl = System.Environment.GetEnvironmentVariable("ZENRATIA_SERVICE_URL") ?? "https://service.example/backend/api/member/v1/MEMBER/";
         /// <summary>
         /// Site code sent with the contact and statistics posts.
         /// </summary>

@@ -5,7 +5,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Android.OS;
-using PrisaRel.Business.Facade;
 using Android.Text;
 using Java.Lang;
 using Android.Text.Method;

@@ -1,0 +1,85 @@
+using Android.App;
+using Android.Content;
+using Android.Content.PM;
+using Android.OS;
+using Android.Views;
+using Android.Widget;
+using PrisaRel.Models;
+
+namespace PrisaRel.Activities.CashCode
+{
+    /// <summary>
+    /// The CashCode tab: a code typed in is captured; the scan button opens the camera.
+    /// </summary>
+    [Activity(ScreenOrientation = ScreenOrientation.Portrait)]
+    public class CashCodeActivity : Activity
+    {
+        private EditText _codeEditText;
+
+        protected override void OnCreate(Bundle bundle)
+        {
+            RequestWindowFeature(WindowFeatures.NoTitle);
+
+            base.OnCreate(bundle);
+
+            SetContentView(Resource.Layout.ActivityCashCode);
+
+            _codeEditText = FindViewById<EditText>(Resource.Id.enterCode);
+            FindViewById<Button>(Resource.Id.sendButton).Click += (s, args) => CaptureCode();
+
+            var scanButton = FindViewById<Button>(Resource.Id.scanCode);
+            scanButton.Visibility = PrisaRelApplication.DeviceHasCamera ? ViewStates.Visible : ViewStates.Gone;
+            scanButton.Click += (s, args) => StartActivity(new Intent(this, typeof(CameraActivity)));
+        }
+
+        protected override void OnResume()
+        {
+            base.OnResume();
+
+            PrisaRelApplication.ClearActionBar();
+            PrisaRelApplication.MainActivity.ActionBar.SetTitle(Resource.String.Code_eingeben);
+        }
+
+        private void CaptureCode()
+        {
+            var tan = Tan.IsTan(_codeEditText.Text);
+            if (tan == null)
+            {
+                ShowMessage(GetString(Resource.String.Hinweis_Bitte_achten_Sie_bei_der_CodeEingabe_auf_die_genaue_Schreibweise));
+                return;
+            }
+
+            if (!PrisaRelApplication.ScannedTans.Add(tan))
+            {
+                ShowMessage(string.Format("Der Code {0} wurde bereits erfasst.", tan.Id));
+                return;
+            }
+
+            _codeEditText.Text = string.Empty;
+            ShowMessage(string.Format("Der Code {0} wurde erfasst.", tan.Id));
+        }
+
+        private void ShowMessage(string message)
+        {
+            new AlertDialog.Builder(this)
+                .SetTitle(GetString(Resource.String.Mitteilung))
+                .SetMessage(message)
+                .SetPositiveButton(GetString(Resource.String.alertDialogOk), (s, args) => { })
+                .Show();
+        }
+
+        /// <summary>
+        /// The tab's only screen: back asks before the app closes, as at the first screen of the
+        /// other tabs.
+        /// </summary>
+        public override void OnBackPressed()
+        {
+            new AlertDialog.Builder(this)
+                .SetTitle(GetString(Resource.String.applicationCancel))
+                .SetMessage(GetString(Resource.String.applicationCancelText))
+                .SetPositiveButton(GetString(Resource.String.alertDialogOk), (s, args) => Finish())
+                .SetNegativeButton(GetString(Resource.String.alertDialogCancel), (s, args) => { })
+                .Show();
+        }
+    }
+}

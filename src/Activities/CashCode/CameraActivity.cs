@@ -3,7 +3,6 @@ using Android.Content.PM;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using PrisaRel.Models;
 using PrisaRel.Utils.CameraPreview;
 using PrisaRel.Utils.CustomComponents.ActionBar;
 using Camera = Android.Hardware.Camera;
@@ -86,23 +85,8 @@ namespace PrisaRel.Activities.CashCode
         {
             _preview.CheckTan = true;
 
-            string message;
-            var tan = Tan.IsTan(result.Text);
-            if (tan == null)
-                message = GetString(Resource.String.Hinweis_Bitte_achten_Sie_bei_der_CodeEingabe_auf_die_genaue_Schreibweise);
-            else if (PrisaRelApplication.ScannedTans.Add(tan))
-            {
-                PrisaRelApplication.BeepAndVibrate(this);
-                message = string.Format("Der Code {0} wurde erfasst.", tan.Id);
-            }
-            else
-                message = string.Format("Der Code {0} wurde bereits erfasst.", tan.Id);
-
-            new AlertDialog.Builder(this)
-                .SetTitle(GetString(Resource.String.Mitteilung))
-                .SetMessage(message)
-                .SetPositiveButton(GetString(Resource.String.alertDialogOk), (s, args) => _preview.CheckTan = false)
-                .Show();
+            var message = CashCodeActivity.Capture(this, result.Text, () => PrisaRelApplication.BeepAndVibrate(this));
+            CashCodeActivity.ShowMessage(this, message, () => _preview.CheckTan = false);
         }
     }
 }

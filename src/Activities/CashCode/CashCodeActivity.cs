@@ -1,3 +1,4 @@
+using System;
 using Android.App;
 using Android.Content;
 using Android.Content.PM;
@@ -42,29 +43,32 @@ namespace PrisaRel.Activities.CashCode
 
         private void CaptureCode()
         {
-            var tan = Tan.IsTan(_codeEditText.Text);
-            if (tan == null)
-            {
-                ShowMessage(GetString(Resource.String.Hinweis_Bitte_achten_Sie_bei_der_CodeEingabe_auf_die_genaue_Schreibweise));
-                return;
-            }
-
-            if (!PrisaRelApplication.ScannedTans.Add(tan))
-            {
-                ShowMessage(string.Format("Der Code {0} wurde bereits erfasst.", tan.Id));
-                return;
-            }
-
-            _codeEditText.Text = string.Empty;
-            ShowMessage(string.Format("Der Code {0} wurde erfasst.", tan.Id));
+            ShowMessage(this, Capture(this, _codeEditText.Text, () => _codeEditText.Text = string.Empty), () => { });
         }
 
-        private void ShowMessage(string message)
+        /// <summary>
+        /// Captures the code in the text (a bare code or a URL with "?tan="); onCaptured runs
+        /// when it is new. Returns the message that tells the result.
+        /// </summary>
+        public static string Capture(Context context, string text, Action onCaptured)
         {
-            new AlertDialog.Builder(this)
-                .SetTitle(GetString(Resource.String.Mitteilung))
+            var tan = Tan.IsTan(text);
+            if (tan == null)
+                return context.GetString(Resource.String.Hinweis_Bitte_achten_Sie_bei_der_CodeEingabe_auf_die_genaue_Schreibweise);
+
+            if (!PrisaRelApplication.ScannedTans.Add(tan))
+                return string.Format("Der Code {0} wurde bereits erfasst.", tan.Id);
+
+            onCaptured();
+            return string.Format("Der Code {0} wurde erfasst.", tan.Id);
+        }
+
+        public static void ShowMessage(Context context, string message, Action onOk)
+        {
+            new AlertDialog.Builder(context)
+                .SetTitle(context.GetString(Resource.String.Mitteilung))
                 .SetMessage(message)
-                .SetPositiveButton(GetString(Resource.String.alertDialogOk), (s, args) => { })
+                .SetPositiveButton(context.GetString(Resource.String.alertDialogOk), (s, args) => onOk())
                 .Show();
         }
 

@@ -11,8 +11,10 @@ namespace PrisaRel.Tests
             Assert.Contains("== LoginActivity", App.Start().Run("screen"));
 
             App.LoggedIn();
-            var again = App.Start(System.Environment.GetEnvironmentVariable("HOME"));
-            var screen = again.Run("screen");
+            var statistics = App.State.Statistics.Count;
+            var screen = App.Start(System.Environment.GetEnvironmentVariable("HOME")).Run("screen");
+            // The statistics reach the service only with the stored credentials.
+            Assert.Equal(statistics + 1, App.State.Statistics.Count);
             Assert.Contains("== MainActivity > MapperActivity > HomeActivity", screen);
             Assert.Contains("Willkommen Anna Muster", screen);
         }
@@ -62,7 +64,7 @@ namespace PrisaRel.Tests
             phone.Run("dialog OK");
             phone.Run("tab 4");
             Assert.Contains("Wollen Sie sich wirklich abmelden?", phone.Run("click Settings_Logout"));
-            Assert.Contains("== SettingsActivity", "== " + phone.Run("dialog Abbrechen").Split(" > ")[1]);
+            Assert.Contains("== MainActivity > SettingsActivity", phone.Run("dialog Abbrechen"));
             phone.Run("click Settings_Logout");
             Assert.Contains("== LoginActivity", phone.Run("dialog OK"));
             foreach (var file in new[] { "account.xml", "balance.xml", "transactions.xml", "tans.xml" })

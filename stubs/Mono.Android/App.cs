@@ -15,7 +15,7 @@ using Android.Widget;
 namespace Android.Content
 {
     [Flags]
-    public enum ActivityFlags { NewTask = 0x10000000, ClearTop = 0x4000000 }
+    public enum ActivityFlags { ClearTop = 0x4000000 }
 
     public class ActivityNotFoundException : Exception { }
 
@@ -63,7 +63,7 @@ namespace Android.Content
 
         public virtual void StartActivity(Intent intent)
         {
-            DeviceHost.StartActivity(intent, this);
+            DeviceHost.StartActivity(intent);
         }
     }
 
@@ -486,11 +486,9 @@ namespace Android.App
             public Builder SetTitle(string title) { _dialog.SetTitle(title); return this; }
             public Builder SetMessage(string message) { _dialog.SetMessage(message); return this; }
             public Builder SetView(View view) { _dialog.SetContentView(view); return this; }
-            public Builder SetCancelable(bool cancelable) { return this; }
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { return Add(text, handler, -1); }
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { return Add(text, handler, -2); }
             public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { return Add(text, handler, -3); }
-            public AlertDialog Create() { return _dialog; }
 
             public AlertDialog Show()
             {

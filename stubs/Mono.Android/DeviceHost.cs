@@ -158,13 +158,13 @@ namespace Android.Runtime
                 var application = (Application)Activator.CreateInstance(appType, IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
                 application.OnCreate();
                 var launcher = app.GetTypes().First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
-                StartActivity(new Intent(application, launcher), application);
+                StartActivity(new Intent(application, launcher));
             });
         }
 
         // ---- activities ----
 
-        public static void StartActivity(Intent intent, Context from)
+        public static void StartActivity(Intent intent)
         {
             if (intent.ComponentType == null)
             {

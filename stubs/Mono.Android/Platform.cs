@@ -179,8 +179,6 @@ namespace Android.Util
     {
         public int DensityDpi { get { return DeviceHost.Dpi; } }
         public float Density { get { return DeviceHost.Dpi / 160f; } }
-        public int WidthPixels { get { return DeviceHost.ScreenWidth; } }
-        public int HeightPixels { get { return DeviceHost.ScreenHeight; } }
     }
 }
 

@@ -51,8 +51,6 @@ namespace Android.Views
 
         public LayoutInflater(Context context) { _context = context; }
 
-        public static LayoutInflater From(Context context) { return new LayoutInflater(context); }
-
         public View Inflate(int resource, ViewGroup root) { return Inflate(resource, root, root != null); }
 
         /// <summary>Builds the views of Resources/layout/NAME.axml; attached to root, root is returned.</summary>
@@ -344,7 +342,6 @@ namespace Android.Widget
 
     public class LinearLayout : ViewGroup
     {
-        public LinearLayout(Context context) : base(context) { }
         public LinearLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         protected override ViewGroup.LayoutParams GenerateLayoutParams(ViewGroup.LayoutParams p)
@@ -412,7 +409,6 @@ namespace Android.Widget
 
     public class ImageButton : ImageView
     {
-        public ImageButton(Context context) : base(context) { }
         public ImageButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
@@ -430,7 +426,6 @@ namespace Android.Widget
         public abstract Java.Lang.Object GetItem(int position);
         public abstract long GetItemId(int position);
         public abstract View GetView(int position, View convertView, ViewGroup parent);
-        public void NotifyDataSetChanged() { }
     }
 
     public class AdapterView : ViewGroup
@@ -439,15 +434,9 @@ namespace Android.Widget
 
         public class ItemClickEventArgs : EventArgs
         {
-            public ItemClickEventArgs(AdapterView parent, View view, int position, long id)
-            {
-                Parent = parent; View = view; Position = position; Id = id;
-            }
+            public ItemClickEventArgs(int position) { Position = position; }
 
-            public AdapterView Parent { get; private set; }
-            public View View { get; private set; }
             public int Position { get; private set; }
-            public long Id { get; private set; }
         }
     }
 
@@ -477,7 +466,7 @@ namespace Android.Widget
         {
             if (ItemClick == null || Adapter == null || position < 0 || position >= Adapter.Count)
                 return false;
-            ItemClick(this, new ItemClickEventArgs(this, null, position, Adapter.GetItemId(position)));
+            ItemClick(this, new ItemClickEventArgs(position));
             return true;
         }
     }

@@ -92,10 +92,18 @@ namespace PrisaRel.Device
                         throw new ShellError("no row " + rest);
                     break;
                 case "action":
-                    ActionBarButtons(top.Window.DecorView)[int.Parse(rest)].PerformClick();
+                    var actions = ActionBarButtons(top.Window.DecorView);
+                    var action = int.Parse(rest);
+                    if (action < 0 || action >= actions.Count)
+                        throw new ShellError("no action " + rest);
+                    actions[action].PerformClick();
                     break;
                 case "tab":
-                    top.Window.DecorView.Shown().OfType<TabHost>().First().TabWidget.GetChildAt(int.Parse(rest)).PerformClick();
+                    var tabs = top.Window.DecorView.Shown().OfType<TabHost>().FirstOrDefault();
+                    var tab = int.Parse(rest);
+                    if (tabs == null || tab < 0 || tab >= tabs.TabCount)
+                        throw new ShellError("no tab " + rest);
+                    tabs.TabWidget.GetChildAt(tab).PerformClick();
                     break;
                 case "dialog":
                     var alert = dialog as AlertDialog;
@@ -108,7 +116,8 @@ namespace PrisaRel.Device
                 case "back":
                     if (dialog != null)
                     {
-                        dialog.Dismiss();
+                        if (dialog.Cancelable)
+                            dialog.Dismiss();
                         break;
                     }
                     var inner = Innermost(top);

@@ -428,6 +428,7 @@ namespace Android.App
         public bool IsShowing { get { return DeviceHost.Dialogs.Contains(this); } }
         public ViewGroup Content { get { return _content; } }
         internal Activity Owner { get { return Context as Activity; } }
+        public bool Cancelable { get; private set; } = true;
 
         public void SetContentView(int layoutResId)
         {
@@ -442,7 +443,7 @@ namespace Android.App
         }
 
         public T FindViewById<T>(int id) where T : View { return (T)_content.FindViewById(id); }
-        public void SetCancelable(bool flag) { }
+        public void SetCancelable(bool flag) { Cancelable = flag; }
         public virtual void SetTitle(string title) { Title = title; }
 
         public void Show()

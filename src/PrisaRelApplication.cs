@@ -188,6 +188,7 @@ namespace PrisaRel
             var data = Application.Context.Assets.OpenFd("beep.mp3");
             _player = new MediaPlayer();
             _player.SetDataSource(data.FileDescriptor, data.StartOffset, data.Length);
+            data.Close();
             // Preparation finishes in the background; this returns before the player is ready.
             _player.PrepareAsync();
         }

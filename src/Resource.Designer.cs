@@ -1217,6 +1217,12 @@ namespace PrisaRel {
 			// aapt resource value: 0x7f06003d
 			public const int Info_EmailNotPossible_Title = 2131099709;
 			
+			// aapt resource value: 0x7f060055
+			public const int Info_RatingNotPossible_Message = 2131099733;
+			
+			// aapt resource value: 0x7f060056
+			public const int Info_RatingNotPossible_Title = 2131099734;
+			
 			// aapt resource value: 0x7f06003e
 			public const int Info_Title = 2131099710;
 			

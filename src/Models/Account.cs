@@ -81,10 +81,12 @@ namespace PrisaRel.Models
             {
                 this.MemberId = 0;
                 this.Email = null;
+                this.Username = null;
                 this.Gender = Gender.Unknown;
                 this.FirstName = null;
                 this.LastName = null;
                 this.LanguageCode = null;
+                this.Password = null;
             }
 
             // storde the account

@@ -13,6 +13,9 @@ namespace Android.Hardware
         /// <summary>The camera that is open, if any: the shell reads its state and feeds it frames.</summary>
         public static Camera Opened { get; private set; }
 
+        /// <summary>The flash modes the device takes; SetParameters refuses any other, as a phone does.</summary>
+        public static readonly List<string> FlashModes = new List<string> { Parameters.FlashModeOff, Parameters.FlashModeTorch };
+
         Parameters _parameters = new Parameters();
         IPreviewCallback _callback;
 
@@ -30,7 +33,13 @@ namespace Android.Hardware
         }
 
         public Parameters GetParameters() { return _parameters.Copy(); }
-        public void SetParameters(Parameters parameters) { Check(); _parameters = parameters.Copy(); }
+        public void SetParameters(Parameters parameters)
+        {
+            Check();
+            if (!FlashModes.Contains(parameters.FlashMode))
+                throw new Java.Lang.RuntimeException("setParameters failed");
+            _parameters = parameters.Copy();
+        }
         public void SetPreviewDisplay(ISurfaceHolder holder) { Check(); }
         public void SetPreviewCallback(IPreviewCallback callback) { Check(); _callback = callback; }
         public void StartPreview() { Check(); Previewing = true; }

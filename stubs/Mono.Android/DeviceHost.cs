@@ -26,6 +26,8 @@ namespace Android.Runtime
         public static readonly List<Activity> Activities = new List<Activity>();
         public static readonly List<Dialog> Dialogs = new List<Dialog>();
         public static readonly List<string> Handed = new List<string>();
+        /// <summary>URI schemes that no app on the phone opens, e.g. "market" on a phone without a store app.</summary>
+        public static readonly HashSet<string> MissingApps = new HashSet<string>();
         public static readonly List<string> Events = new List<string>();
         public static Assembly AppAssembly;
 
@@ -168,6 +170,8 @@ namespace Android.Runtime
         {
             if (intent.ComponentType == null)
             {
+                if (intent.Data != null && MissingApps.Contains(intent.Data.ToString().Split(':')[0]))
+                    throw new ActivityNotFoundException();
                 Handed.Add(intent.Describe());
                 return;
             }

@@ -132,6 +132,9 @@ namespace Android.Content.Res
         public Java.IO.FileDescriptor FileDescriptor { get; set; }
         public long StartOffset { get; set; }
         public long Length { get; set; }
+
+        /// <summary>Nothing is held open here: the descriptor names the asset's file.</summary>
+        public void Close() { }
     }
 
     public class AssetManager : Java.Lang.Object

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using Android.Hardware;
 using Xunit;
 
 namespace PrisaRel.Tests
@@ -52,10 +53,23 @@ namespace PrisaRel.Tests
 
             Assert.Contains("flash torch", phone.Run("action 0"));
             Assert.Contains("flash off", phone.Run("action 0"));
+            Camera.FlashModes.Remove(Camera.Parameters.FlashModeTorch);
+            try
+            {
+                phone.Run("action 0");
+                screen = phone.Run("scan ZXCV0987ASDF65");
+                Assert.Contains("Der Code ZXCV0987ASDF65 wurde erfasst.", screen);
+                Assert.Contains("flash off", screen);
+                phone.Run("dialog OK");
+            }
+            finally
+            {
+                Camera.FlashModes.Add(Camera.Parameters.FlashModeTorch);
+            }
             screen = phone.Run("click button");
             Assert.Contains("== MainActivity > CashCodeActivity", screen);
             Assert.DoesNotContain("camera:", screen);
-            Assert.Equal(new[] { "K9L8M7N6P5Q4XX", "QRST7890ABCD12" }, new Models.ScannedTans().TanList.Select(t => t.Id));
+            Assert.Equal(new[] { "ZXCV0987ASDF65", "K9L8M7N6P5Q4XX", "QRST7890ABCD12" }, new Models.ScannedTans().TanList.Select(t => t.Id));
         }
 
         [Fact]

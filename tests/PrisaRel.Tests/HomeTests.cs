@@ -71,6 +71,19 @@ namespace PrisaRel.Tests
             Assert.All(rows, row => Assert.Contains("status_undone", row));
             Assert.Contains("Dünger Aktion", screen);
 
+            var pending = App.State.Members[0].Transactions.Where(t => t.PostingType == "YELLOW").ToList();
+            pending.ForEach(t => t.PostingType = "GREEN");
+            try
+            {
+                screen = phone.Run("action 1");
+                Assert.Contains("transactions_hint_textView:", screen);
+                Assert.DoesNotContain(" row ", screen);
+            }
+            finally
+            {
+                pending.ForEach(t => t.PostingType = "YELLOW");
+            }
+
             phone = App.LoggedIn("bernd", "sommer");
             Assert.Contains("transactions_hint_textView:", phone.Run("click preliminaryMiles"));
         }

@@ -45,6 +45,11 @@ namespace PrisaRel.Tests
             var stored = File.ReadAllText(App.Documents("account.xml"));
             Assert.Contains("<Username>anna</Username>", stored);
             Assert.Contains("<Password>geheim</Password>", stored);
+
+            PrisaRelApplication.Account.SetAccount(null, null);
+            stored = File.ReadAllText(App.Documents("account.xml"));
+            Assert.DoesNotContain("<Username>anna</Username>", stored);
+            Assert.DoesNotContain("<Password>geheim</Password>", stored);
         }
 
         [Fact]
@@ -67,6 +72,7 @@ namespace PrisaRel.Tests
             Assert.Contains("== MainActivity > SettingsActivity", phone.Run("dialog Abbrechen"));
             phone.Run("click Settings_Logout");
             Assert.Contains("== LoginActivity", phone.Run("dialog OK"));
+            Assert.Contains("[the app is closed]", phone.Run("back"));
             foreach (var file in new[] { "account.xml", "balance.xml", "transactions.xml", "tans.xml" })
                 Assert.False(File.Exists(App.Documents(file)), file);
         }

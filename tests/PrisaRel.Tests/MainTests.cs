@@ -1,4 +1,5 @@
 using System.Linq;
+using Android.Runtime;
 using Xunit;
 
 namespace PrisaRel.Tests
@@ -50,6 +51,16 @@ namespace PrisaRel.Tests
             Assert.Contains("SUBJECT: Persönliche Empfehlung!", screen);
             Assert.Contains("Zur App: http://play.google.com/store/apps/details?id=de.zenratia.app.prisarel", screen);
             Assert.Contains("VIEW market://details?id=de.zenratia.app.prisarel", phone.Run("item 1"));
+            DeviceHost.MissingApps.Add("market");
+            try
+            {
+                Assert.Contains("-- dialog: Bewertung nicht möglich", phone.Run("item 1"));
+                phone.Run("dialog OK");
+            }
+            finally
+            {
+                DeviceHost.MissingApps.Clear();
+            }
 
             var pages = new[] { "AGB", "Datenschutzerklärung", "Haftung", "Impressum", "Weitere Informationen" };
             var texts = new[] { "paragraph_label_12: 12. Gerichtsstand", "contentID27: Stand Oktober 2013", "Liability_Terms_Name: Haftungsausschluss",

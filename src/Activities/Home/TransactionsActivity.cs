@@ -87,8 +87,8 @@ namespace PrisaRel.Activities.Home
                     PrisaRelApplication.MainActivity.ActionBar.SetProgressBarVisibility(ViewStates.Invisible);
             });
 
-            // On failure the list is null and the last stored bookings are kept; the error itself
-            // is not shown.
+            // On failure the list is null and the last stored bookings are kept; with none stored,
+            // the list stays null and the notice below tells of the failure.
             if (transactions != null)
                 PrisaRelApplication.Transactions.SetTransactions(transactions);
 
@@ -111,9 +111,9 @@ namespace PrisaRel.Activities.Home
                 }
                 else
                 {
-                    // An empty or missing list shows the offline notice when there is no
-                    // connection, and the empty hint otherwise.
-                    if (!PrisaRelApplication.DeviceIsOnline(this))
+                    // A missing list (nothing fetched or stored) or no connection shows the offline
+                    // notice, an empty list the empty hint.
+                    if (PrisaRelApplication.Transactions.TransactionList == null || !PrisaRelApplication.DeviceIsOnline(this))
                     {
                         _noConnectionTextView.Visibility = ViewStates.Visible;
                         _hintTextView.Visibility = ViewStates.Gone;

@@ -99,18 +99,23 @@ namespace PrisaRel.Activities.Home
                     // pending give a list of 3.
                     var data = PrisaRelApplication.Transactions.TransactionList.Where(ta => ta.PostingType == PostingType.YELLOW).ToList();
 
-                    // With no pending bookings the hint is shown and the old adapter is left in
-                    // place.
+                    // With no pending bookings the hint is shown and the old rows are removed.
                     if (data.Count > 0)
                     {
                         _transactionsListAdapter = new YellowTransactionsListAdapter(this, data);
                         _listView.Adapter = _transactionsListAdapter;
                     }
                     else
+                    {
+                        _listView.Adapter = null;
                         _hintTextView.Visibility = ViewStates.Visible;
+                    }
                 }
                 else
+                {
+                    _listView.Adapter = null;
                     _hintTextView.Visibility = ViewStates.Visible;
+                }
             });
         }
     }

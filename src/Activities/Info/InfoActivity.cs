@@ -114,9 +114,20 @@ namespace PrisaRel.Activities.Info
                     }
                     break;
                 case "Bewertung":
-                    // The market scheme opens the store app's page for this package. This call is
-                    // not guarded against a device without a store app.
-                    StartActivityForResult(new Intent(Intent.ActionView, Android.Net.Uri.Parse("market://details?id=de.zenratia.app.prisarel")), 1);
+                    // The market scheme opens the store app's page for this package. The catch shows
+                    // a dialog on a device without a store app.
+                    try
+                    {
+                        StartActivityForResult(new Intent(Intent.ActionView, Android.Net.Uri.Parse("market://details?id=de.zenratia.app.prisarel")), 1);
+                    }
+                    catch (ActivityNotFoundException)
+                    {
+                        new AlertDialog.Builder(this)
+                            .SetTitle(GetString(Resource.String.Info_RatingNotPossible_Title))
+                            .SetMessage(GetString(Resource.String.Info_RatingNotPossible_Message))
+                            .SetNegativeButton(GetString(Resource.String.Offline_Confirm), (s, args) => { })
+                            .Show();
+                    }
                     break;
                 case "AGB":
                     (Parent as TabGroupActivity).StartChildActivity("GeneralTerms", new Intent(this, typeof(GeneralTerms)));

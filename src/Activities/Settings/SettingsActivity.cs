@@ -94,6 +94,9 @@ namespace PrisaRel.Activities.Settings
             PrisaRelApplication.ScannedTans = new Models.ScannedTans();
 
             StartActivity(new Intent(this, typeof(LoginActivities.LoginActivity)));
+            // Finishing inside the tab closes the main screen too, so back on the login screen
+            // does not bring the signed-in screens back.
+            Finish();
         }
     }
 }

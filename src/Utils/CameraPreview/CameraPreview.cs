@@ -136,14 +136,21 @@ namespace PrisaRel.Utils.CameraPreview
             }
             catch
             {
-                // A failure while attaching the display releases the camera so that it is not left
-                // held.
-                ShutdownCamera();
+                // A failure while attaching the display drops the camera here; the activity that
+                // opened it still releases it when it pauses.
+                _camera = null;
             }
         }
 
         public void SurfaceDestroyed(ISurfaceHolder holder)
         {
+            // The autofocus timer ends with the surface; SurfaceChanged starts a new one.
+            if (_timer != null)
+            {
+                _timer.Dispose();
+                _timer = null;
+            }
+
             if (_camera != null)
                 ShutdownCamera();
         }
@@ -197,15 +204,21 @@ namespace PrisaRel.Utils.CameraPreview
 
         public void SurfaceChanged(ISurfaceHolder holder, Format format, int w, int h)
         {
+            // Without a camera (none set, or attaching the display failed) there is no preview.
+            if (_camera == null)
+                return;
+
             // Autofocus is started again every 2 seconds; _isFocusing stops a new request while
-            // one is still running.
+            // one is still running, and a timer of an earlier change is stopped first.
             if (_cameraParameters.SupportedFocusModes.Contains("auto") && PrisaRelApplication.DeviceHasAutoFocus)
             {
                 _cameraParameters.FocusMode = "auto";
+                if (_timer != null)
+                    _timer.Dispose();
                 _timer = new Timer(2000);
                 _timer.Elapsed += (param0, param1) =>
                 {
-                    if (!_isFocusing)
+                    if (!_isFocusing && _camera != null)
                     {
                         _isFocusing = true;
                         _camera.AutoFocus(this);
@@ -238,9 +251,17 @@ namespace PrisaRel.Utils.CameraPreview
             try
             {
                 // The torch setting is applied on every frame so that a change to CameraLightOn
-                // takes effect at once.
-                _cameraParameters.FlashMode = (CameraLightOn ? Camera.Parameters.FlashModeTorch : Camera.Parameters.FlashModeOff);
-                _camera.SetParameters(_cameraParameters);
+                // takes effect at once. A flash mode the device rejects turns the torch off, and
+                // the frame is still decoded.
+                try
+                {
+                    _cameraParameters.FlashMode = (CameraLightOn ? Camera.Parameters.FlashModeTorch : Camera.Parameters.FlashModeOff);
+                    _camera.SetParameters(_cameraParameters);
+                }
+                catch (Java.Lang.RuntimeException)
+                {
+                    CameraLightOn = false;
+                }
 
                 // Assumes the frame is in the default NV21 format at the chosen preview size; the
                 // luminance plane is read from its start.

@@ -91,6 +91,9 @@ namespace PrisaRel.Activities.Home
         {
             RunOnUiThread(() =>
             {
+                // The old rows go first, so that with no pending bookings only the hint shows.
+                _listView.Adapter = null;
+
                 if (PrisaRelApplication.Transactions.TransactionList != null && PrisaRelApplication.Transactions.TransactionList.Count > 0)
                 {
                     _hintTextView.Visibility = ViewStates.Gone;
@@ -99,23 +102,17 @@ namespace PrisaRel.Activities.Home
                     // pending give a list of 3.
                     var data = PrisaRelApplication.Transactions.TransactionList.Where(ta => ta.PostingType == PostingType.YELLOW).ToList();
 
-                    // With no pending bookings the hint is shown and the old rows are removed.
+                    // With no pending bookings the hint is shown.
                     if (data.Count > 0)
                     {
                         _transactionsListAdapter = new YellowTransactionsListAdapter(this, data);
                         _listView.Adapter = _transactionsListAdapter;
                     }
                     else
-                    {
-                        _listView.Adapter = null;
                         _hintTextView.Visibility = ViewStates.Visible;
-                    }
                 }
                 else
-                {
-                    _listView.Adapter = null;
                     _hintTextView.Visibility = ViewStates.Visible;
-                }
             });
         }
     }

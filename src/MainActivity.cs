@@ -144,7 +144,7 @@ namespace PrisaRel
                     new AlertDialog.Builder(this)
                         .SetTitle(GetString(Resource.String.text_error))
                         .SetMessage(message)
-                        .SetPositiveButton(GetString(Resource.String.text_ok), (param, param1) => { })
+                        .SetPositiveButton(GetString(Resource.String.text_ok), (s, args) => { })
                         .Show());
         }
 

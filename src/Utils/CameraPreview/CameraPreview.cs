@@ -216,7 +216,7 @@ namespace PrisaRel.Utils.CameraPreview
                 if (_timer != null)
                     _timer.Dispose();
                 _timer = new Timer(2000);
-                _timer.Elapsed += (param0, param1) =>
+                _timer.Elapsed += (s, args) =>
                 {
                     if (!_isFocusing && _camera != null)
                     {

@@ -130,7 +130,7 @@ namespace PrisaRel
             var displaySize = string.Format("{0}x{1}", Units.GetScreenWidth(this), Units.GetScreenHeight(this));
             var appInfo = PackageManager.GetPackageInfo(PackageName, 0);
 
-            PrisaRelApplication.ZenratiaService.SentStatistic(OnStatisticsCompleted,
+            PrisaRelApplication.ZenratiaService.SendStatistic(OnStatisticsCompleted,
                 appInfo.VersionName, Build.Model, Build.Manufacturer, displaySize, Units.GetDpi(this).ToString());
         }
 

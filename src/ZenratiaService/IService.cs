@@ -12,11 +12,11 @@ namespace PrisaRel.ZenratiaService
     {
         void SetCredentials(string myUsername, string myPassword);
         void GetAccount(Action<Account, Exception> callback);
-        void GetAccount(Action<Account, Exception> callback, string myUsername, string myPassowrd);
+        void GetAccount(Action<Account, Exception> callback, string myUsername, string myPassword);
         void GetBalance(Action<Balance, Exception> callback);
         void GetTransactions(Action<List<Transaction>, Exception> callback);
         void RedeemTan(Action<Tan, Exception> callback, string tan);
         void ContactTan(Action<string, Exception> callback, string tan, string message);
-        void SentStatistic(Action<string, Exception> callback, string version, string modelNumber, string model, string screenResolution, string dpi);
+        void SendStatistic(Action<string, Exception> callback, string version, string modelNumber, string model, string screenResolution, string dpi);
     }
 }

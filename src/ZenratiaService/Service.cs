@@ -87,12 +87,12 @@ namespace PrisaRel.ZenratiaService
         /// <summary>
         /// Uses the given credentials for this call only; the stored ones are left unchanged.
         /// </summary>
-        public void GetAccount(Action<Account, Exception> callback, String myUsername, String myPassowrd)
+        public void GetAccount(Action<Account, Exception> callback, String myUsername, String myPassword)
         {
             ServicePointManager.ServerCertificateValidationCallback = (RemoteCertificateValidationCallback)Validator;
 
             var client = new RestClient();
-            client.Authenticator = new HttpBasicAuthenticator(myUsername, myPassowrd);
+            client.Authenticator = new HttpBasicAuthenticator(myUsername, myPassword);
 
             var request = new RestRequest(String.Format("{0}{1}", ServiceBaseUrl, "/account/account"));
 
@@ -222,7 +222,7 @@ namespace PrisaRel.ZenratiaService
         /// <summary>
         /// Send additional statistics Informations
         /// </summary>
-        public void SentStatistic(Action<string, Exception> callback, string version, string modelNumber, string model,
+        public void SendStatistic(Action<string, Exception> callback, string version, string modelNumber, string model,
                                   string screenResolution, string dpi)
         {
             ServicePointManager.ServerCertificateValidationCallback = (RemoteCertificateValidationCallback)Validator;

@@ -72,14 +72,14 @@ namespace PrisaRel.Activities.Home
             if (PrisaRelApplication.MainActivity.ActionBar != null)
                 PrisaRelApplication.MainActivity.ActionBar.SetProgressBarVisibility(ViewStates.Visible);
 
-            PrisaRelApplication.ZenratiaService.GetTransactions(OnGetTransactionsCompletetd);
+            PrisaRelApplication.ZenratiaService.GetTransactions(OnGetTransactionsCompleted);
         }
 
         /// <summary>
         /// Runs on the service's callback thread, so every view change is posted through
         /// RunOnUiThread.
         /// </summary>
-        void OnGetTransactionsCompletetd(List<Transaction> transactions, Exception ex)
+        void OnGetTransactionsCompleted(List<Transaction> transactions, Exception ex)
         {             
             RunOnUiThread(() =>
             {

@@ -65,14 +65,14 @@ namespace PrisaRel.Activities.Home
             if (PrisaRelApplication.MainActivity.ActionBar != null)
                 PrisaRelApplication.MainActivity.ActionBar.SetProgressBarVisibility(ViewStates.Visible);
 
-            PrisaRelApplication.ZenratiaService.GetTransactions(OnGetTransactionsCompletetd);
+            PrisaRelApplication.ZenratiaService.GetTransactions(OnGetTransactionsCompleted);
         }
 
         /// <summary>
         /// The list is stored in the shared holder, so the full bookings screen sees the update
         /// too.
         /// </summary>
-        void OnGetTransactionsCompletetd(List<Transaction> transactions, Exception ex)
+        void OnGetTransactionsCompleted(List<Transaction> transactions, Exception ex)
         {             
             RunOnUiThread(() =>
             {

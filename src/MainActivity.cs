@@ -113,15 +113,15 @@ namespace PrisaRel
             // Set the padding for each tab
             for (var i = 0; i < childCount; i++)
             {
-                var tabView = (LinearLayout.LayoutParams) theTabWidget.GetChildAt(i).LayoutParameters;
-                tabView.SetMargins(padding, 0, padding, 0);
+                var tabParams = (LinearLayout.LayoutParams) theTabWidget.GetChildAt(i).LayoutParameters;
+                tabParams.SetMargins(padding, 0, padding, 0);
             }
 
             // Re-calculate our minimum width
-            var w = childCount*(_tabWidth + padding*2);
+            var minimumWidth = childCount*(_tabWidth + padding*2);
             // Sets the widget's minimum width to the tab widths plus their margins, 4 * (100 + 20)
             // = 480 in the example above.
-            theTabWidget.SetMinimumWidth(w);
+            theTabWidget.SetMinimumWidth(minimumWidth);
             theTabWidget.RequestLayout();
         }
 

@@ -172,8 +172,8 @@ namespace PrisaRel
         {
             try
             {
-                var v = (Vibrator)context.GetSystemService(VibratorService);
-                v.Vibrate(time);
+                var vibrator = (Vibrator)context.GetSystemService(VibratorService);
+                vibrator.Vibrate(time);
             }
             catch
             {

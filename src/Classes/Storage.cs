@@ -27,9 +27,9 @@ namespace PrisaRel.Classes
                 using (var f = new FileStream(filePath, FileMode.Create, FileAccess.Write))
                 using (var writer = new StreamWriter(f))
                 {
-                    var x = new XmlSerializer(typeof(T));
+                    var serializer = new XmlSerializer(typeof(T));
                     using (var w = XmlWriter.Create(writer, settings))
-                        x.Serialize(w, obj);
+                        serializer.Serialize(w, obj);
                 }
 
                 return true;
@@ -56,8 +56,8 @@ namespace PrisaRel.Classes
                 using (var f = File.Open(filePath, FileMode.OpenOrCreate))
                 using (var reader = new StreamReader(f))
                 {
-                    var x = new XmlSerializer(typeof(T));
-                    return (T)x.Deserialize(reader);
+                    var serializer = new XmlSerializer(typeof(T));
+                    return (T)serializer.Deserialize(reader);
                 }
             }
             catch

@@ -31,8 +31,8 @@ namespace PrisaRel.Activities.Login
 
             SetContentView(Resource.Layout.Login);
 
-            var fs = FindViewById<TextView>(Resource.Id.Login_ForgetLogin);
-            fs.Click += (s, args) => {
+            var forgetLogin = FindViewById<TextView>(Resource.Id.Login_ForgetLogin);
+            forgetLogin.Click += (s, args) => {
                 var i = new Intent(Intent.ActionView, Android.Net.Uri.Parse("https://account.example/password"));
                 StartActivity(i);
             };

@@ -31,13 +31,13 @@ namespace PrisaRel.Utils.TabGroup
             for (var i = 0; i < tabActivity.IntentList.Count - 1; i++)
                 AddBackActivity(i, tabActivity.IntentList[i].Name, tabActivity.IntentList[i].Intent);
 
-            var lastObject = tabActivity.IntentList[tabActivity.IntentList.Count - 1];
+            var lastEntry = tabActivity.IntentList[tabActivity.IntentList.Count - 1];
 
             PrisaRelApplication.GenerateActivityList();
 
             // The started child's id is Name plus "Activity" (for example "Foo" becomes
             // "FooActivity"), while back entries use Name as is.
-            StartChildActivity(lastObject.Name + "Activity", lastObject.Intent);
+            StartChildActivity(lastEntry.Name + "Activity", lastEntry.Intent);
         }
     }
 }

@@ -60,7 +60,7 @@ namespace PrisaRel.ZenratiaService
         {
             // ServicePointManager's callback is process-wide, so every request method sets it
             // again before sending.
-            ServicePointManager.ServerCertificateValidationCallback = (RemoteCertificateValidationCallback)Validator;
+            ServicePointManager.ServerCertificateValidationCallback = Validator;
 
             var client = new RestClient();
             client.Authenticator = new HttpBasicAuthenticator(_username, _password);
@@ -89,7 +89,7 @@ namespace PrisaRel.ZenratiaService
         /// </summary>
         public void GetAccount(Action<Account, Exception> callback, String myUsername, String myPassword)
         {
-            ServicePointManager.ServerCertificateValidationCallback = (RemoteCertificateValidationCallback)Validator;
+            ServicePointManager.ServerCertificateValidationCallback = Validator;
 
             var client = new RestClient();
             client.Authenticator = new HttpBasicAuthenticator(myUsername, myPassword);
@@ -111,7 +111,7 @@ namespace PrisaRel.ZenratiaService
 
         public void GetBalance(Action<Balance, Exception> callback)
         {
-            ServicePointManager.ServerCertificateValidationCallback = (RemoteCertificateValidationCallback)Validator;
+            ServicePointManager.ServerCertificateValidationCallback = Validator;
 
             var client = new RestClient();
             client.Authenticator = new HttpBasicAuthenticator(_username, _password);
@@ -133,7 +133,7 @@ namespace PrisaRel.ZenratiaService
 
         public void GetTransactions(Action<List<Transaction>, Exception> callback)
         {
-            ServicePointManager.ServerCertificateValidationCallback = (RemoteCertificateValidationCallback)Validator;
+            ServicePointManager.ServerCertificateValidationCallback = Validator;
 
             var client = new RestClient();
             client.Authenticator = new HttpBasicAuthenticator(_username, _password);
@@ -158,7 +158,7 @@ namespace PrisaRel.ZenratiaService
         /// </summary>
         public void RedeemTan(Action<Tan, Exception> callback, string tan)
         {
-            ServicePointManager.ServerCertificateValidationCallback = (RemoteCertificateValidationCallback)Validator;
+            ServicePointManager.ServerCertificateValidationCallback = Validator;
 
             var client = new RestClient();
             client.Authenticator = new HttpBasicAuthenticator(_username, _password);
@@ -194,7 +194,7 @@ namespace PrisaRel.ZenratiaService
         /// </summary>
         public void ContactTan(Action<string, Exception> callback, string tan, string message)
         {
-            ServicePointManager.ServerCertificateValidationCallback = (RemoteCertificateValidationCallback)Validator;
+            ServicePointManager.ServerCertificateValidationCallback = Validator;
 
             var client = new RestClient();
             client.Authenticator = new HttpBasicAuthenticator(_username, _password);
@@ -225,7 +225,7 @@ namespace PrisaRel.ZenratiaService
         public void SendStatistic(Action<string, Exception> callback, string version, string modelNumber, string model,
                                   string screenResolution, string dpi)
         {
-            ServicePointManager.ServerCertificateValidationCallback = (RemoteCertificateValidationCallback)Validator;
+            ServicePointManager.ServerCertificateValidationCallback = Validator;
 
             var client = new RestClient();
             client.Authenticator = new HttpBasicAuthenticator(_username, _password);

@@ -35,7 +35,7 @@ namespace PrisaRel.Activities.Info
             // "\n" breaks the value into separate lines inside the one TextView.
             FindViewById<TextView>(Resource.Id.Imprint_Address_Data).Text = string.Concat("zenratia GmbH", "\n", "Musterstraße 1", "\n", "D-12345 Musterstadt");
             FindViewById<TextView>(Resource.Id.Imprint_Partners_Name).Text = "Gesellschafter";
-            FindViewById<TextView>(Resource.Id.Imprint_Partners_Data).Text = string.Concat("zenratia GmbH");
+            FindViewById<TextView>(Resource.Id.Imprint_Partners_Data).Text = "zenratia GmbH";
             FindViewById<TextView>(Resource.Id.Imprint_Directors_Name).Text = "Geschäftsführer";
             FindViewById<TextView>(Resource.Id.Imprint_Directors_Data).Text = string.Concat("Max Mustermann", "\n", "Erika Musterfrau");
             FindViewById<TextView>(Resource.Id.Imprint_TradeRegister_Name).Text = "Handelsregister";

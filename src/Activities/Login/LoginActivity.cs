@@ -33,8 +33,7 @@ namespace PrisaRel.Activities.Login
 
             var forgetLogin = FindViewById<TextView>(Resource.Id.Login_ForgetLogin);
             forgetLogin.Click += (s, args) => {
-                var i = new Intent(Intent.ActionView, Android.Net.Uri.Parse("https://account.example/password"));
-                StartActivity(i);
+                StartActivity(new Intent(Intent.ActionView, Android.Net.Uri.Parse("https://account.example/password")));
             };
 
             var buttonEnterLogin = FindViewById<Button>(Resource.Id.Login_EnterLoginButton);
@@ -44,7 +43,7 @@ namespace PrisaRel.Activities.Login
                 {
                     // Checks connectivity first, so no progress dialog appears and no request is
                     // sent while the device is offline.
-                    if (!PrisaRelApplication.DeviceIsOnline((ConnectivityManager)GetSystemService("connectivity")))
+                    if (!PrisaRelApplication.DeviceIsOnline((ConnectivityManager)GetSystemService(ConnectivityService)))
                     {
                         new AlertDialog.Builder(this)
                             .SetTitle(GetString(Resource.String.Offline_Title))

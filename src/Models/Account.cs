@@ -89,7 +89,7 @@ namespace PrisaRel.Models
                 this.Password = null;
             }
 
-            // storde the account
+            // store the account
             Storage.Write(this, FileName);
         }
 
@@ -98,7 +98,7 @@ namespace PrisaRel.Models
         /// </summary>
         public void DeleteStoredAccount()
         {
-            // get the account from storage
+            // delete the account from storage
             var folder = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
             var filename = Path.Combine(folder, FileName);
             if (File.Exists(filename))

@@ -12,7 +12,7 @@ namespace PrisaRel.Models
     [System.Xml.Serialization.XmlType("StoredBalance")]
     public class Balance : ZenratiaService.Models.Balance
     {
-        // the account storage
+        // the balance storage
         private const string FileName = "balance.xml";
 
         /// <summary>
@@ -25,7 +25,7 @@ namespace PrisaRel.Models
         /// </summary>
         public Balance()
         {
-            // get the account from storage
+            // get the balance from storage
             string folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments);
             string filename = Path.Combine(folder, FileName);
 
@@ -73,13 +73,13 @@ namespace PrisaRel.Models
                 this.LastUpdate = DateTime.MinValue;
             }
 
-            // storde the account
+            // store the balance
             Storage.Write(this, FileName);
         }
 
         public void DeleteStoredBalance()
         {
-            // get the account from storage
+            // delete the balance from storage
             var folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments);
             var filename = Path.Combine(folder, FileName);
             if (File.Exists(filename))

@@ -178,7 +178,7 @@ namespace PrisaRel.Models
 
         public void DeleteStoredTans()
         {
-            // get the scanned tans from storage
+            // delete the scanned tans from storage
             string folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments);
             string filename = Path.Combine(folder, FileName);
 

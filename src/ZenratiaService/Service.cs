@@ -154,7 +154,7 @@ namespace PrisaRel.ZenratiaService
         }
 
         /// <summary>
-        /// Reedeems a valid TAN
+        /// Redeems a valid TAN
         /// </summary>
         public void RedeemTan(Action<Tan, Exception> callback, string tan)
         {
